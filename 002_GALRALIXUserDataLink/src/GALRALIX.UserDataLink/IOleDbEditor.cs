@@ -1,0 +1,7 @@
+namespace GALRALIX.UserDataLink
+{
+	internal interface IOleDbEditor
+	{
+		void SetOleProviderID(string invariantName);
+	}
+}

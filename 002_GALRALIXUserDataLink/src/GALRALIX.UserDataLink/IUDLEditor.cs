@@ -1,0 +1,9 @@
+namespace GALRALIX.UserDataLink
+{
+	public interface IUDLEditor
+	{
+		string ConnectionString{get;set;}
+		void RefreshData();
+		object GetAdvancedPropertiesObject();
+	}
+}
