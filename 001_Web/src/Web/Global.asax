@@ -1,0 +1,1 @@
+<%@ Application Inherits="GALRALIX.Framework.Web.Global" Language="C#" %>
