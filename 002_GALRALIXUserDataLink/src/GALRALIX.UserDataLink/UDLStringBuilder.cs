@@ -30,12 +30,12 @@ namespace GALRALIX.UserDataLink
             get
             {
                 DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
-                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this))
+                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this, new Attribute[] { BrowsableAttribute.Yes }))
                 {
                     object value = property.GetValue(this);
                     DefaultValueAttribute defaultValue = (DefaultValueAttribute)property.Attributes[typeof(DefaultValueAttribute)];
 
-                    if (property.IsBrowsable && !"".Equals(value) && (defaultValue == null || !Object.Equals(value, defaultValue.Value)))
+                    if (!"".Equals(value) && (defaultValue == null || !Object.Equals(value, defaultValue.Value)))
                     {
                         builder[property.DisplayName] = value;
                     }
@@ -51,9 +51,9 @@ namespace GALRALIX.UserDataLink
                 {
                     string name = this._Aliases.ContainsKey(key) ? this._Aliases[key] : key;
 
-                    foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this))
+                    foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this, new Attribute[] { BrowsableAttribute.Yes }))
                     {
-                        if (property.IsBrowsable && String.Equals(property.DisplayName, name, StringComparison.OrdinalIgnoreCase))
+                        if (String.Equals(property.DisplayName, name, StringComparison.OrdinalIgnoreCase))
                         {
                             property.SetValue(this, property.Converter.ConvertFromInvariantString(builder[key].ToString()));
                         }

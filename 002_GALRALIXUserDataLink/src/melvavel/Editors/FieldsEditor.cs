@@ -36,12 +36,13 @@ namespace GALRALIX.UserDataLink.Editors
         }
 
         /// <summary>
-        /// Shows the row of the field, which writes its text into the key (or property) when validated.
+        /// Shows the row of the field with the value of the key (or property); the field writes its text into it when validated.
         /// </summary>
         protected void Bind(TextBox field, string key)
         {
             this._Fields.Add(field, key);
             field.Parent.Visible = true;
+            field.Text = this.GetValue(key);
             field.Validated += delegate(object sender, EventArgs e) { this.SetValue(key, field.Text); };
         }
 

@@ -124,8 +124,6 @@ namespace GALRALIX.UserDataLink.Editors
             // 
             // cbProvider
             // 
-            this.cbProvider.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
             this.cbProvider.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbProvider.Location = new System.Drawing.Point(10, 26);
             this.cbProvider.Name = "cbProvider";
