@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using System.IO;
@@ -57,6 +58,21 @@ namespace GALRALIX.Tests
 			Assert.Equal("Mono.Data.Sqlite", dialog.Provider);
 			Assert.Equal("Data Source=" + file, dialog.ConnectionString, true);
 			Assert.True(File.Exists(file));
+		}
+
+		[Fact]
+		public void AdvancedPropertiesEditTheBuilderOfTheEditor()
+		{
+			MySQLEditor editor = new MySQLEditor();
+			ObjectWrapper wrapper = new ObjectWrapper(editor.GetAdvancedPropertiesObject());
+			wrapper.HiddenProperties.Add("ConnectionString");
+			PropertyDescriptorCollection properties = wrapper.GetProperties();
+
+			Assert.Null(properties["ConnectionString"]);
+			properties["Port"].SetValue(wrapper.GetPropertyOwner(properties["Port"]), 3310);
+			editor.RefreshData();
+			Assert.Equal("3310", editor.Controls.Find("txPort", true)[0].Text);
+			Assert.Contains(";Port=3310;", editor.ConnectionString);
 		}
 
 		[Fact]
