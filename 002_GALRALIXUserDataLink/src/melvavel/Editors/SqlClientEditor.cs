@@ -314,6 +314,7 @@ namespace GALRALIX.UserDataLink.Editors
                 conn.Open();
                 using (DbDataReader dataReader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
                 {
+                    txServerDatabase.Items.Clear();
                     while (dataReader.Read())
                         txServerDatabase.Items.Add(dataReader[0]);
                 }
