@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
-# Serves 001_Web/src/Web: nginx on 127.0.0.1:PORT (default 8080) hands every request
+# Serves GALRALIX.Framework/Web: nginx on 127.0.0.1:PORT (default 8080) hands every request
 # to Mono's fastcgi-mono-server4 on PORT+1. Build first (dotnet build BackEnd.sln). Ctrl-C stops both.
 set -e
 port=${1:-8080}
-web=$(cd "$(dirname "$0")/src/Web" && pwd)
+web=$(cd "$(dirname "$0")/Web" && pwd)
 run=$(mktemp -d)
 cat > "$run/nginx.conf" <<CONF
 daemon off;
