@@ -38,120 +38,120 @@ namespace GALRALIX.Framework
 				{
 					case TypeCode.Boolean:
 						{
-							bool flag = false;
-							if (bool.TryParse(str, out flag))
+							bool boolValue = false;
+							if (bool.TryParse(str, out boolValue))
 							{
-								return flag;
+								return boolValue;
 							}
 							break;
 						}
 					case TypeCode.Char:
-						char ch = '\0';
-						if (char.TryParse(str, out ch))
+						char charValue = '\0';
+						if (char.TryParse(str, out charValue))
 						{
-							return ch;
+							return charValue;
 						}
 						break;
 					case TypeCode.SByte:
-						sbyte num = 0;
-						if (sbyte.TryParse(str, out num))
+						sbyte sbyteValue = 0;
+						if (sbyte.TryParse(str, out sbyteValue))
 						{
-							return num;
+							return sbyteValue;
 						}
 						break;
 
 					case TypeCode.Byte:
-						byte num2 = 0;
-						if (byte.TryParse(str, out num2))
+						byte byteValue = 0;
+						if (byte.TryParse(str, out byteValue))
 						{
-							return num2;
+							return byteValue;
 						}
 						break;
 
 					case TypeCode.Int16:
-						short num3 = 0;
-						if (short.TryParse(str, out num3))
+						short shortValue = 0;
+						if (short.TryParse(str, out shortValue))
 						{
-							return num3;
+							return shortValue;
 						}
 						break;
 
 					case TypeCode.UInt16:
-						ushort num4 = 0;
-						if (ushort.TryParse(str, out num4))
+						ushort ushortValue = 0;
+						if (ushort.TryParse(str, out ushortValue))
 						{
-							return num4;
+							return ushortValue;
 						}
 						break;
 
 					case TypeCode.Int32:
-						int num5 = 0;
-						if (int.TryParse(str, out num5))
+						int intValue = 0;
+						if (int.TryParse(str, out intValue))
 						{
-							return num5;
+							return intValue;
 						}
 						break;
 
 					case TypeCode.UInt32:
-						uint num6 = 0;
-						if (uint.TryParse(str, out num6))
+						uint uintValue = 0;
+						if (uint.TryParse(str, out uintValue))
 						{
-							return num6;
+							return uintValue;
 						}
 						break;
 
 					case TypeCode.Int64:
-						long num7 = 0L;
-						if (long.TryParse(str, out num7))
+						long longValue = 0L;
+						if (long.TryParse(str, out longValue))
 						{
-							return num7;
+							return longValue;
 						}
 						break;
 
 					case TypeCode.UInt64:
-						ulong num8 = 0uL;
-						if (ulong.TryParse(str, out num8))
+						ulong ulongValue = 0uL;
+						if (ulong.TryParse(str, out ulongValue))
 						{
-							return num8;
+							return ulongValue;
 						}
 						break;
 
 					case TypeCode.Single:
-						float num9 = 0f;
-						if (float.TryParse(str, out num9))
+						float floatValue = 0f;
+						if (float.TryParse(str, out floatValue))
 						{
-							return num9;
+							return floatValue;
 						}
 						break;
 
 					case TypeCode.Double:
-						double num10 = 0.0;
-						if (double.TryParse(str, out num10))
+						double doubleValue = 0.0;
+						if (double.TryParse(str, out doubleValue))
 						{
-							return num10;
+							return doubleValue;
 						}
 						break;
 
 					case TypeCode.Decimal:
-						decimal num11 = 0M;
-						if (decimal.TryParse(str, out num11))
+						decimal decimalValue = 0M;
+						if (decimal.TryParse(str, out decimalValue))
 						{
-							return num11;
+							return decimalValue;
 						}
 						break;
 
 					case TypeCode.DateTime:
-						DateTime time = DateTime.Now;
-						if (DateTime.TryParse(str, out time))
+						DateTime dateTimeValue = DateTime.Now;
+						if (DateTime.TryParse(str, out dateTimeValue))
 						{
-							return time;
+							return dateTimeValue;
 						}
 						break;
 
 					case TypeCode.String:
 						if (!string.IsNullOrEmpty(str))
 						{
-							return str.ToString();
+							return str;
 						}
 						break;
 
@@ -162,26 +162,26 @@ namespace GALRALIX.Framework
 						}
 						if (typeof(T).IsAssignableFrom(typeof(DateTime)))
 						{
-							DateTime time2 = DateTime.Now;
-							if (DateTime.TryParse(str, out time2))
+							DateTime assignableDateTime = DateTime.Now;
+							if (DateTime.TryParse(str, out assignableDateTime))
 							{
-								return time2;
+								return assignableDateTime;
 							}
 						}
 						else if (typeof(T).IsAssignableFrom(typeof(double)))
 						{
-							double num12 = 0.0;
-							if (double.TryParse(str, out num12))
+							double assignableDouble = 0.0;
+							if (double.TryParse(str, out assignableDouble))
 							{
-								return num12;
+								return assignableDouble;
 							}
 						}
 						else if (typeof(T).IsAssignableFrom(typeof(float)))
 						{
-							float num13 = 0f;
-							if (float.TryParse(str, out num13))
+							float assignableFloat = 0f;
+							if (float.TryParse(str, out assignableFloat))
 							{
-								return num13;
+								return assignableFloat;
 							}
 						}
 						break;
