@@ -108,7 +108,7 @@ namespace GALRALIX.UserDataLink
                 {
                     object value = instanceField.GetValue(null);
                     if (value != null)
-                        return (value) as DbProviderFactory;
+                        return value as DbProviderFactory;
                 }
             }
             return null;

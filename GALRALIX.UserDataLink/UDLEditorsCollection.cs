@@ -80,8 +80,7 @@ namespace GALRALIX.UserDataLink
                 else
                 {
                     Type type = _editors[providerID];
-                    IUDLEditor editor = (Activator.CreateInstance(type) as IUDLEditor);
-                    return editor;
+                    return Activator.CreateInstance(type) as IUDLEditor;
                 }
             }  
         }

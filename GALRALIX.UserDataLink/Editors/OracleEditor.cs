@@ -65,8 +65,7 @@ namespace GALRALIX.UserDataLink.Editors
 
                     foreach (KeyValuePair<string, object> p in b)
                     {
-                        string result = sb.ToString();
-                        if (!result.EndsWith("; "))
+                        if (!sb.ToString().EndsWith("; "))
                         {
                             sb.Append("; ");
                         }

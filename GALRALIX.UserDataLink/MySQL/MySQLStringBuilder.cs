@@ -32,7 +32,7 @@ namespace GALRALIX.UserDataLink.MySQL
 		private bool _Pooling = true;
 		private bool _ResetPooledConnections = true;
 
-		public MySQLStringBuilder() : base()
+		public MySQLStringBuilder()
 		{
 			// Let's set the defaults
 			DataSource = "localhost";
@@ -84,7 +84,7 @@ namespace GALRALIX.UserDataLink.MySQL
 
 		[Category("Connection"),
 		DisplayName("Port"),
-		DefaultValue((int)3306)]
+		DefaultValue(3306)]
 		public int Port
 		{
 			get { return this._Port; }
