@@ -8,10 +8,10 @@ namespace GALRALIX.UserDataLink
         object selectedObject;
         List<string> _HiddenProperties = new List<string>();
 
-        public ObjectWrapper(object _selectedObject)
+        public ObjectWrapper(object selectedObject)
         {
             HiddenProperties = new List<string>();
-            this.selectedObject = _selectedObject;
+            this.selectedObject = selectedObject;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace GALRALIX.UserDataLink.Editors
 
             // Server Tab
             txServer.Validated += (e, args) => { _builder.DataSource = txServer.Text; };
-            txServer.TextChanged += (e, as2) => { txServerDatabase.Enabled = ckUseServerDatabase.Checked && (!String.IsNullOrEmpty(txServer.Text)); };
+            txServer.TextChanged += (e, args) => { txServerDatabase.Enabled = ckUseServerDatabase.Checked && (!String.IsNullOrEmpty(txServer.Text)); };
             txServer.DropDown += delegate(object e, EventArgs args) { this.LoadServersList(); };
             txUserName.Validated += delegate(object e, EventArgs args) { _builder.UserID = txUserName.Text; };
             txPassword.Validated += delegate(object e, EventArgs args) { _builder.Password = txPassword.Text; };
@@ -69,11 +69,9 @@ namespace GALRALIX.UserDataLink.Editors
                         = new DbConnectionStringBuilder();
                     internalConn.ConnectionString = _builder.ConnectionString;
                     builder.Append("Provider=" + oleProvider);
-                    string connTrim;
                     foreach (KeyValuePair<string, object> item in internalConn)
                     {
-                        connTrim = builder.ToString();
-                        if (!connTrim.EndsWith("; "))
+                        if (!builder.ToString().EndsWith("; "))
                         {
                             builder.Append("; ");
                         }
@@ -148,7 +146,7 @@ namespace GALRALIX.UserDataLink.Editors
             }
         }
 
-        #region IOleDbEditor Members
+        #region IUDLEditor Members
         public object GetAdvancedPropertiesObject()
         {
             return _builder;
