@@ -158,7 +158,7 @@ namespace GALRALIX.Framework
 					case TypeCode.Object:
 						if (typeof(T).IsAssignableFrom(typeof(byte[])))
 						{
-							return (byte[])obj;
+							return typeof(T).IsInstanceOfType(obj) ? obj : null;
 						}
 						if (typeof(T).IsAssignableFrom(typeof(DateTime)))
 						{

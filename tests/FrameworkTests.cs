@@ -37,6 +37,8 @@ namespace GALRALIX.Tests
 			Assert.Same(data, Converter.To<byte[]>(data));
 			Assert.Equal(1.5, Converter.To<double?>("1.5"));
 			Assert.Equal(new DateTime(2024, 3, 1), Converter.To<DateTime?>("2024-03-01"));
+			Assert.Equal(5, Converter.To<object>(5));
+			Assert.Equal("abc", Converter.To<object>("abc"));
 		}
 
 		[Fact]
