@@ -114,15 +114,16 @@ namespace GALRALIX.UserDataLink
         /// </returns>
         protected override bool RunDialog(IntPtr hwndOwner)
         {
-            frmDialog dlg = new frmDialog(this);
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (frmDialog dlg = new frmDialog(this))
             {
-                return true;
-            }
-            else
-            {
-                return false;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
 

@@ -118,10 +118,12 @@ namespace GALRALIX.UserDataLink
         {
             try
             {
-                IDbConnection connection = this.GetConnection();
-                connection.ConnectionString = connString;
-                connection.Open();
-                connection.Close();
+                using (IDbConnection connection = this.GetConnection())
+                {
+                    connection.ConnectionString = connString;
+                    connection.Open();
+                    connection.Close();
+                }
                 msg = "连接成功";
                 return true;
             }

@@ -61,6 +61,32 @@ namespace GALRALIX.Tests
 		}
 
 		[Fact]
+		public void ShowDialogReturnsOkAndDisposesItsForm()
+		{
+			string file = NewDatabaseFile();
+			Form shown = null;
+			EventHandler clickOk = delegate(object sender, EventArgs e)
+			{
+				frmDialog form = Application.OpenForms.OfType<frmDialog>().FirstOrDefault();
+				if (shown == null && form != null)
+				{
+					shown = form;
+					((Button)form.Controls.Find("cmdOK", true)[0]).PerformClick();
+				}
+			};
+			Application.Idle += clickOk;
+			try
+			{
+				Assert.Equal(DialogResult.OK, Dialog("Mono.Data.Sqlite", "Data Source=" + file).ShowDialog());
+			}
+			finally
+			{
+				Application.Idle -= clickOk;
+			}
+			Assert.True(shown.IsDisposed);
+		}
+
+		[Fact]
 		public void AdvancedPropertiesEditTheBuilderOfTheEditor()
 		{
 			MySQLEditor editor = new MySQLEditor();
@@ -73,6 +99,10 @@ namespace GALRALIX.Tests
 			editor.RefreshData();
 			Assert.Equal("3310", editor.Controls.Find("txPort", true)[0].Text);
 			Assert.Contains(";Port=3310;", editor.ConnectionString);
+
+			// the grid shows the user in clear
+			PropertyDescriptor user = new ObjectWrapper(new PostgreEditor().GetAdvancedPropertiesObject()).GetProperties()["UserID"];
+			Assert.False(((PasswordPropertyTextAttribute)user.Attributes[typeof(PasswordPropertyTextAttribute)]).Password);
 		}
 
 		[Fact]
@@ -87,6 +117,28 @@ namespace GALRALIX.Tests
 			Assert.False(provider.TestConnection("Data Source=/no/such/folder/x.db", out msg));
 			Assert.NotEqual("连接成功", msg);
 			Assert.NotEmpty(msg);
+
+			DbProvider failing = new DbProvider("Tests.Failing", typeof(FailingConnection));
+			Assert.False(failing.TestConnection("Data Source=x", out msg));
+			Assert.Equal("no server", msg);
+			Assert.Equal(1, FailingConnection.Disposed);
+		}
+
+		// a connection whose Open fails, counting its disposals
+		public class FailingConnection : DbConnection
+		{
+			public static int Disposed;
+			public override string ConnectionString { get; set; }
+			public override string Database { get { return ""; } }
+			public override string DataSource { get { return ""; } }
+			public override string ServerVersion { get { return ""; } }
+			public override ConnectionState State { get { return ConnectionState.Closed; } }
+			public override void ChangeDatabase(string databaseName) { }
+			public override void Close() { }
+			public override void Open() { throw new InvalidOperationException("no server"); }
+			protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
+			protected override DbCommand CreateDbCommand() { throw new NotSupportedException(); }
+			protected override void Dispose(bool disposing) { if (disposing) Disposed++; base.Dispose(disposing); }
 		}
 
 		[Fact]

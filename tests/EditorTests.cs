@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GALRALIX.UserDataLink;
@@ -26,6 +28,43 @@ namespace GALRALIX.Tests
 			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] { EventArgs.Empty });
 		}
 
+		// clicks the button and cancels the file dialog that it opens; true when that dialog was disposed
+		private static bool FileDialogDisposed(Control editor, string button)
+		{
+			bool disposed = false;
+			EventHandler cancel = delegate(object sender, EventArgs e)
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+				if (form != null)
+				{
+					// Mono's form of a CommonDialog keeps the dialog in its field owner
+					Component dialog = (Component)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					dialog.Disposed += delegate(object s, EventArgs args) { disposed = true; };
+					form.Close();
+				}
+			};
+			Application.Idle += cancel;
+			try
+			{
+				((Button)Field(editor, button)).PerformClick();
+			}
+			finally
+			{
+				Application.Idle -= cancel;
+			}
+			return disposed;
+		}
+
+		[Fact]
+		public void FindFileButtonsDisposeTheirFileDialog()
+		{
+			Assert.True(FileDialogDisposed(new SQLiteEditor(), "cmdFindFile"));
+
+			SqlClientEditor sql = new SqlClientEditor();
+			((RadioButton)Field(sql, "ckUseFileDatabase")).Checked = true;
+			Assert.True(FileDialogDisposed(sql, "cmdFindFileDatabase"));
+		}
+
 		[Fact]
 		public void GenericEditorEditsTheWholeString()
 		{
@@ -50,6 +89,20 @@ namespace GALRALIX.Tests
 			Type(editor, "txServer", "srv2");
 			Type(editor, "txPassword", "q");
 			Assert.Equal("Data Source=srv2;Initial Catalog=shop;Integrated Security=False;User ID=u;Password=q", editor.ConnectionString);
+		}
+
+		[Fact]
+		public void SqlClientEditorKeepsTheLoadedValuesWhenTheStringSwitchesServerAndFile()
+		{
+			SqlClientEditor editor = new SqlClientEditor();
+			editor.ConnectionString = "Data Source=(localdb)\\v11.0;AttachDbFilename=/data/a.mdf;Integrated Security=True";
+			Assert.True(((RadioButton)Field(editor, "ckUseFileDatabase")).Checked);
+			Assert.Equal("Data Source=(localdb)\\v11.0;AttachDbFilename=/data/a.mdf;Integrated Security=True", editor.ConnectionString);
+
+			editor.ConnectionString = "Data Source=srv;Initial Catalog=shop;Integrated Security=True";
+			Assert.True(((RadioButton)Field(editor, "ckUseServerDatabase")).Checked);
+			Assert.Equal("srv", Field(editor, "txServer").Text);
+			Assert.Equal("Data Source=srv;Initial Catalog=shop;Integrated Security=True", editor.ConnectionString);
 		}
 
 		[Fact]

@@ -126,13 +126,15 @@ namespace GALRALIX.UserDataLink.Editors
         // Event handler to find the database file (or to name a new one)
         private void FindFile()
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = this.FileFilter;
-            dlg.CheckFileExists = false;
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                txFile.Text = dlg.FileName;
-                this.SetValue(this._Fields[txFile], dlg.FileName);
+                dlg.Filter = this.FileFilter;
+                dlg.CheckFileExists = false;
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    txFile.Text = dlg.FileName;
+                    this.SetValue(this._Fields[txFile], dlg.FileName);
+                }
             }
         }
         #endregion

@@ -115,8 +115,13 @@ namespace GALRALIX.UserDataLink.Editors
         }
         #endregion
 
+        // Set while RefreshData shows the builder, so that setDatabaseMode keeps its values
+        private bool refreshingData;
+
         public void RefreshData()
         {
+            refreshingData = true;
+
             // Update UI with data from DbConnectionStringBuilder
             txServer.Text = _builder.DataSource;
 
@@ -144,6 +149,7 @@ namespace GALRALIX.UserDataLink.Editors
                 ckUseServerDatabase.Checked = true;
                 txServerDatabase.Text = _builder.InitialCatalog;
             }
+            refreshingData = false;
         }
 
         #region IUDLEditor Members
@@ -214,7 +220,11 @@ namespace GALRALIX.UserDataLink.Editors
         private void setDatabaseMode()
         {
             bool serverdatabase = ckUseServerDatabase.Checked;
-            if (serverdatabase == true)
+            if (refreshingData == true)
+            {
+                // The values come from the connection string being shown: keep them
+            }
+            else if (serverdatabase == true)
             {
                 // Reset UserInstance related values
                 ResetProperty("Data Source");
@@ -334,12 +344,14 @@ namespace GALRALIX.UserDataLink.Editors
         // Event handler to find a .mdf file configured as an attached database
         private void FindFileDatabase()
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = "SQL Server Databases *.mdf|*.mdf|All Files|*.*";
-            if (dlg.ShowDialog(this.Parent) == DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                _builder.AttachDBFilename = dlg.FileName;
-                txFileDatabasePath.Text = dlg.FileName;
+                dlg.Filter = "SQL Server Databases *.mdf|*.mdf|All Files|*.*";
+                if (dlg.ShowDialog(this.Parent) == DialogResult.OK)
+                {
+                    _builder.AttachDBFilename = dlg.FileName;
+                    txFileDatabasePath.Text = dlg.FileName;
+                }
             }
         }
 

@@ -82,7 +82,7 @@ namespace GALRALIX.UserDataLink.Postgre
         /// The user to connect as.
         /// </summary>
         /// <value>The user ID.</value>
-        [System.ComponentModel.PasswordPropertyText(true)]
+        [System.ComponentModel.PasswordPropertyText(false)]
         [System.ComponentModel.DisplayName("User ID")]
         [System.ComponentModel.Category("Security")]
         public string UserID
