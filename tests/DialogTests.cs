@@ -121,13 +121,13 @@ namespace GALRALIX.Tests
 			DbProvider failing = new DbProvider("Tests.Failing", typeof(FailingConnection));
 			Assert.False(failing.TestConnection("Data Source=x", out msg));
 			Assert.Equal("no server", msg);
-			Assert.Equal(1, FailingConnection.Disposed);
+			Assert.Equal(1, FailingConnection.Disposals);
 		}
 
 		// a connection whose Open fails, counting its disposals
 		public class FailingConnection : DbConnection
 		{
-			public static int Disposed;
+			public static int Disposals;
 			public override string ConnectionString { get; set; }
 			public override string Database { get { return ""; } }
 			public override string DataSource { get { return ""; } }
@@ -138,7 +138,7 @@ namespace GALRALIX.Tests
 			public override void Open() { throw new InvalidOperationException("no server"); }
 			protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
 			protected override DbCommand CreateDbCommand() { throw new NotSupportedException(); }
-			protected override void Dispose(bool disposing) { if (disposing) Disposed++; base.Dispose(disposing); }
+			protected override void Dispose(bool disposing) { if (disposing) Disposals++; base.Dispose(disposing); }
 		}
 
 		[Fact]
